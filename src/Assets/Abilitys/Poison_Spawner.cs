@@ -19,7 +19,7 @@ public class Poison_Spawner : MonoBehaviour
 
     void Update()
     {
-        
+        LevelUp();
     }
 
     public IEnumerator SpawnPosion()
@@ -34,7 +34,7 @@ public class Poison_Spawner : MonoBehaviour
 
     public void LevelUp()
     {
-        Level = Tools.DaggerLevel;
+        Level = Tools.PoisonLevel;
         switch (Level)
         {
             case 3:
