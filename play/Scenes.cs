@@ -86,6 +86,7 @@ public static class Scenes
         var fire = fireBall.AddComponent<Fire_Ball_Script>();
         fire.Size = new Vector3(0.05f, 0.05f, 0);
         fire.Speed = 4;
+        fire.Damage = 1;
         var fireBallSpawner = Engine.Prefab("Fire_Ball_Spawner");
         var fireBalls = fireBallSpawner.AddComponent<Fire_Ball_Spawner>();
         fireBalls.Fire_Ball = fireBall;
