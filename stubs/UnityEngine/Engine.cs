@@ -12,6 +12,7 @@ namespace UnityEngine
     public static class Engine
     {
         public const float step = 0.02f;
+        static long frames;
         internal static double time;
         internal static readonly List<GameObject> scene = new List<GameObject>();
         internal static readonly List<GameObject> destroying = new List<GameObject>();
@@ -35,7 +36,7 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            time += step;
+            time = ++frames * 0.02;
             var scripts = Components<MonoBehaviour>().ToList();
             foreach (var script in scripts.Where(s => s.enabled && !s.started))
             {
