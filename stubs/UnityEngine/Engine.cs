@@ -13,12 +13,16 @@ namespace UnityEngine
     {
         public const float step = 0.02f;
         static long frames;
-        internal static double time;
         internal static readonly List<GameObject> scene = new List<GameObject>();
         internal static readonly List<GameObject> destroying = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+
+        internal static double time
+        {
+            get { return frames * 0.02; }
+        }
 
         // A GameObject out of the scene, that only serves Instantiate.
         public static GameObject Prefab(string name)
@@ -36,7 +40,7 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            time = ++frames * 0.02;
+            frames++;
             var scripts = Components<MonoBehaviour>().ToList();
             foreach (var script in scripts.Where(s => s.enabled && !s.started))
             {
