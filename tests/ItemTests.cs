@@ -85,7 +85,7 @@ public class ItemTests
         var slime = Game.Spawn<Enemy>(Game.Spawner.Enemies[0], 4, 0);
         Engine.Run(0.2f);
         var dagger = Object.FindObjectsOfType<DaggerScript>().Single();
-        Assert.True(dagger.rb.velocity.x > 0);
+        Assert.Equal(15, dagger.rb.velocity.x, 3);
         Assert.Equal(0, dagger.rb.velocity.y);
         Engine.Run(0.4f);
         Assert.Equal(1f, slime.health);

@@ -19,6 +19,7 @@ public class DaggerScript : MonoBehaviour
         Tools = GameObject.Find("Player").GetComponent<Tool_Spawner>();
 
         mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        mousePos.z = transform.position.z;
         MoveDirection = (mousePos - transform.position).normalized;
         rb.velocity = new Vector2(0, 0);
         StartCoroutine(DeleteDagger());
