@@ -29,6 +29,12 @@ public class EnemyTests
         Engine.Run(240);
         Assert.Equal(2, spawner.Wave);
         Assert.Equal(20f, spawner.WaveEnemies);
+        Engine.Run(299.9f);
+        spawner.Wave = 4;
+        spawner.maxEnemies = 1;
+        Engine.Run(5.2f);
+        Assert.Equal(4, spawner.Wave);
+        Assert.NotNull(GameObject.Find("Orc(Clone)"));
     }
 
     [Fact]

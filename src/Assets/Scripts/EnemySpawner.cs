@@ -102,7 +102,10 @@ public class EnemySpawner : MonoBehaviour
         while (true)
         {
             yield return new WaitForSeconds(300);
-            Wave += 1;
+            if (Wave < Enemies.Count && Wave < Bosses.Count)
+            {
+                Wave += 1;
+            }
             WaveEnemies = 20;
         }
     }
