@@ -120,6 +120,9 @@ public class EnemyTests
         balls = Object.FindObjectsOfType<Red_Ball_Script>();
         Assert.Equal(4, balls.Length);
         Assert.All(balls, b => Assert.True(b.GetComponent<Rigidbody2D>().velocity.x < -7));
+        Engine.Run(7);
+        Assert.Equal(60f, GameObject.Find("Player").GetComponent<Player_Script>().health);
+        Assert.Single(Object.FindObjectsOfType<Red_Ball_Script>());
     }
 
     [Fact]

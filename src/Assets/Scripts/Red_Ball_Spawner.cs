@@ -40,5 +40,10 @@ public class Red_Ball_Spawner : MonoBehaviour
     {
         yield return new WaitForSeconds(1);
         numberOfBalls += 1;
+        if (numberOfBalls == 4)
+        {
+            yield return new WaitForSeconds(5);
+            numberOfBalls = 0;
+        }
     }
 }
