@@ -7,7 +7,7 @@ public class Enemy : MonoBehaviour
     public float health;
     public bool Boss;
     public float Damage;
-    private EnemySpawner Spanwer;
+    private EnemySpawner Spawner;
     public GameObject Chest;
     public GameObject Chest_Utility;
     public Animator animator;
@@ -16,7 +16,7 @@ public class Enemy : MonoBehaviour
 
     private void Start()
     {
-        Spanwer = GameObject.Find("Spawner").GetComponent<EnemySpawner>();
+        Spawner = GameObject.Find("Spawner").GetComponent<EnemySpawner>();
         StartCoroutine(Hit());
     }
 
@@ -40,7 +40,7 @@ public class Enemy : MonoBehaviour
         health -= dmg;
         if(health <= 0)
         {
-            Spanwer.numEnemies -= 1;
+            Spawner.numEnemies -= 1;
             if (Boss == true)
             {
                 Instantiate(Chest, gameObject.GetComponent<Rigidbody2D>().position, Quaternion.identity);
