@@ -28,8 +28,8 @@ public class Fire_Ball_Spawner : MonoBehaviour
     {
         while (true)
         {
-            var ballPoss = new Vector3(PlayerRb.position.x + 1, PlayerRb.position.y);
-            Instantiate(Fire_Ball, ballPoss, Quaternion.identity);
+            var ballPos = new Vector3(PlayerRb.position.x + 1, PlayerRb.position.y);
+            Instantiate(Fire_Ball, ballPos, Quaternion.identity);
             yield return new WaitForSeconds(Timer);
         }
     }

@@ -14,7 +14,7 @@ public class Poison_Spawner : MonoBehaviour
     {
         PlayerRb = GameObject.Find("Player").GetComponent<Rigidbody2D>();
         Tools = GameObject.Find("Player").GetComponent<Tool_Spawner>();
-        StartCoroutine(SpawnPosion());
+        StartCoroutine(SpawnPoison());
     }
 
     void Update()
@@ -22,12 +22,12 @@ public class Poison_Spawner : MonoBehaviour
         LevelUp();
     }
 
-    public IEnumerator SpawnPosion()
+    public IEnumerator SpawnPoison()
     {
         while (true)
         {
-            var PosionPos = new Vector3(Random.Range(PlayerRb.position.x - 10f, PlayerRb.position.x + 10f), Random.Range(PlayerRb.position.y - 10f, PlayerRb.position.y + 10f));
-            Instantiate(Posion, PosionPos, Quaternion.identity);
+            var PoisonPos = new Vector3(Random.Range(PlayerRb.position.x - 10f, PlayerRb.position.x + 10f), Random.Range(PlayerRb.position.y - 10f, PlayerRb.position.y + 10f));
+            Instantiate(Posion, PoisonPos, Quaternion.identity);
             yield return new WaitForSeconds(Timer);
         }
     }
