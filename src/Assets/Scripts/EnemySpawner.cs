@@ -58,7 +58,7 @@ public class EnemySpawner : MonoBehaviour
                 if (numEnemies <maxEnemies)
                 {
                     numEnemies += 1;
-                    Vector3 enemyPos = new Vector3(Random.Range(x, x), Random.Range(y, y), -1);
+                    Vector3 enemyPos = new Vector3(x, y, -1);
                     Instantiate(Enemies[Wave-1], enemyPos, Quaternion.identity);
                 }
             }

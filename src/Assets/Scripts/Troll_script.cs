@@ -52,7 +52,7 @@ public class Troll_script : MonoBehaviour
                         y = Random.Range(PlayerRb.position.y - 20, PlayerRb.position.y + 20);
                         break;
                 }
-                Vector3 enemyPos = new Vector3(Random.Range(x, x), Random.Range(y, y), -1);
+                Vector3 enemyPos = new Vector3(x, y, -1);
                 Instantiate(Ball, enemyPos, Quaternion.identity);
             }
             yield return new WaitForSeconds(Wait);
